@@ -1,0 +1,7 @@
+public enum ModeTypes
+{
+    ProMode,
+    FreeMode,
+    SchoolBusMode,
+    CityBusMode
+}

@@ -1,0 +1,4 @@
+// Namespaces that scripts import but take nothing from.
+namespace EventCenter { }
+namespace ExtensionMethods { }
+namespace milaTor.CarIn { }
