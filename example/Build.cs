@@ -1,4 +1,5 @@
-// The host's few helpers for making objects with their components, and the list of what it registers.
+// The host's few helpers for making objects with their components, and the list of what it registers
+// (each Register* registers its scenes and the prefabs they load).
 using System;
 using UnityEngine;
 using UnityEngine.Events;

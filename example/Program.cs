@@ -29,7 +29,6 @@ public static partial class Host
         if (fresh && prefsFile != null) File.Delete(prefsFile);
         Engine.PrefsFile = prefsFile;
         RegisterScenes();
-        RegisterPrefabs();
         Engine.LoadScene("Loading");
         Engine.Run(1.5f);
     }
@@ -69,7 +68,7 @@ public static partial class Host
     // An object by name or path, active ones first.
     public static GameObject Find(string name) =>
         GameObject.Find(name) ?? UnityEngine.Object.FindObjectsOfType<Transform>(true)
-            .FirstOrDefault(t => t.name == name || PathOf(t).EndsWith("/" + name))?.gameObject;
+            .FirstOrDefault(t => t.name == name || ("/" + PathOf(t)).EndsWith("/" + name.TrimStart('/')))?.gameObject;
     static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
     static GameObject Need(string name) => Find(name) ?? throw new ArgumentException(name);
 
@@ -77,7 +76,11 @@ public static partial class Host
     {
         foreach (var c in go.GetComponents<MonoBehaviour>())
             foreach (var m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                if (m.GetCustomAttributes<ContextMenu>().Any(x => x.menuItem == label)) { m.Invoke(c, null); return; }
+                if (m.GetCustomAttributes<ContextMenu>().Any(x => x.menuItem == label))
+                {
+                    m.Invoke(c, m.GetParameters().Select(p => p.DefaultValue).ToArray());
+                    return;
+                }
         Console.WriteLine("no menu " + label + " on " + go.name);
     }
 
@@ -95,6 +98,7 @@ public static partial class Host
     }
     static string Describe(Component c) => c switch
     {
+        Graphic x when !x.enabled => "[hidden]",
         Text x => "\"" + x.text.Replace("\n", " ") + "\"",
         Image x => x.fillAmount < 1 ? "[fill " + x.fillAmount.ToString("0.00") + "]" : null,
         Button x => x.interactable ? "[button]" : "[button off]",

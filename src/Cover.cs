@@ -139,6 +139,7 @@ public class Cover : SDKComponent
     }
     public void OnCloseSetting()
     {
+        isSettingOpen = false;
         UITween.HideTween("Setting");
     }
 
