@@ -28,6 +28,7 @@ public static partial class Host
         Engine.Reset();
         if (fresh && prefsFile != null) File.Delete(prefsFile);
         Engine.PrefsFile = prefsFile;
+        Engine.SetScreen(1920, 1080);
         RegisterScenes();
         Engine.LoadScene("Loading");
         Engine.Run(1.5f);

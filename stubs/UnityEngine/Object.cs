@@ -142,7 +142,7 @@ namespace UnityEngine
 
         static bool Serialized(FieldInfo f, bool engineType)
         {
-            if (f.IsNotSerialized || f.IsInitOnly || f.IsLiteral) return false;
+            if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || f.IsLiteral) return false;
             if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
             return engineType || f.IsPublic || f.IsDefined(typeof(SerializeField));
         }
