@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using DarkTonic.MasterAudio;
 using GameDataEditor;
@@ -293,5 +294,24 @@ public class MenuTests : GameTest
         Assert.Equal("level3", main.GetNowLevelData(3).Key);
         Assert.Same(main.GetUserData(), main.GetUserData());
         Assert.Equal("car1", main.GetUserData().nowcar);
+    }
+
+    [Fact]
+    public void Progress_SurvivesARestartOfTheHostUnlessStartedFresh()
+    {
+        var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        try
+        {
+            Host.Start(file);
+            User.money = 4321;
+            Car("car2").isunlcok = true;
+            Host.Start(file);
+            Assert.Equal(4321, User.money);
+            Assert.True(Car("car2").isunlcok);
+            Host.Start(file, true);
+            Assert.Equal(1000, User.money);
+            Assert.False(Car("car2").isunlcok);
+        }
+        finally { File.Delete(file); }
     }
 }

@@ -224,10 +224,12 @@ namespace UnityEngine
         }
 
         // Calls the named method (private too) on every script of the object: with the argument when the
-        // method takes one, without when it takes none. Returns whether any script had the method.
+        // method takes one, without when it takes none. Returns whether any script had the method. Like
+        // Unity, an inactive object gets no messages.
         internal static bool Message(GameObject go, string name, object arg, bool hasArg)
         {
             bool any = false;
+            if (!go.activeInHierarchy) return false;
             foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
                 if (!mb.destroyed && Find(mb.GetType(), name).Length > 0) { any = true; Call(mb, name, arg, hasArg); }
             return any;
