@@ -219,7 +219,7 @@ public static partial class Host
         var door = Obj("ColorDoor", offStation);
         Add<MeshRenderer>(door);
         Add<ColorDoor>(door);
-        Add<GetColorData>(door, g => g.nowColor = new Color(1, 0.5f, 0.25f));
+        Add<GetColorData>(door, g => g.nowColor = new Color(1, 0.5f, 0.25f, 1));
         var weather = Add<SceneChanger>(Obj("Weather"), s => s.rain = Add<ParticleSystem>(Obj("Rain", s.gameObject)).gameObject);
         var shelter = Obj("Shelter", off);
         Box(shelter, new Vector3(12, 6, 24), true, new Vector3(0, 3, 0));

@@ -16,7 +16,6 @@ namespace UnityEngine
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         public Material() { }
         public Material(Material source) { name = source.name; color = source.color; textures = new Dictionary<string, Texture>(source.textures); }
-        public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
         public void SetTexture(string propertyName, Texture value) => textures[propertyName] = value;
         public Texture GetTexture(string propertyName) => textures.TryGetValue(propertyName, out var t) ? t : null;
     }
@@ -28,7 +27,6 @@ namespace UnityEngine
         public Material sharedMaterial;
         public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
         public bool receiveShadows = true;
-        public bool isVisible => visible;
         // Like Unity, reading material gives this renderer its own copy of the shared one.
         public Material material
         {
@@ -46,13 +44,11 @@ namespace UnityEngine
     public sealed class Light : Behaviour
     {
         public Color color = Color.white;
-        public float intensity = 1;
     }
     public sealed class Projector : Behaviour { }
 
     public sealed class Camera : Behaviour
     {
-        public float fieldOfView = 60;
         public static Camera main
         {
             get
@@ -97,14 +93,12 @@ namespace UnityEngine
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { ik.TryGetValue(goal, out var v); ik[goal] = (v.position, v.weight, goalRotation); }
         public Vector3 GetIKPosition(AvatarIKGoal goal) => ik.TryGetValue(goal, out var v) ? v.position : Vector3.zero;
         public float GetIKPositionWeight(AvatarIKGoal goal) => ik.TryGetValue(goal, out var v) ? v.weight : 0;
-        public Quaternion GetIKRotation(AvatarIKGoal goal) => ik.TryGetValue(goal, out var v) ? v.rotation : Quaternion.identity;
     }
 
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
         public bool loop;
-        public bool playOnAwake = true;
         public float volume = 1;
         public float minDistance = 1, maxDistance = 500;
         [System.NonSerialized] bool playing;

@@ -285,7 +285,6 @@ namespace UnityEngine
             if (!go || !go.activeInHierarchy) return;
             var data = new EventSystems.PointerEventData { delta = new Vector2(dx, dy), dragging = true };
             Send<EventSystems.IPointerDownHandler>(go, h => h.OnPointerDown(data));
-            Send<EventSystems.IBeginDragHandler>(go, h => h.OnBeginDrag(data));
             Send<EventSystems.IDragHandler>(go, h => h.OnDrag(data));
             data.dragging = false;
             Send<EventSystems.IEndDragHandler>(go, h => h.OnEndDrag(data));

@@ -8,52 +8,34 @@ using System.Reflection;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase
+    [Serializable]
+    public class UnityEvent
     {
         // A listener that is a method of a scene object is kept as (target, method) so that a copy made
         // by Instantiate calls the copied target.
-        internal List<(Object target, MethodInfo method, Delegate action)> listeners = new List<(Object, MethodInfo, Delegate)>();
+        internal List<(Object target, MethodInfo method, UnityAction action)> listeners = new List<(Object, MethodInfo, UnityAction)>();
 
-        protected void Add(Delegate action)
+        public void AddListener(UnityAction call)
         {
-            if (action.Target is Object target && !action.Method.IsStatic) listeners.Add((target, action.Method, null));
-            else listeners.Add((null, null, action));
+            if (call.Target is Object target && !call.Method.IsStatic) listeners.Add((target, call.Method, null));
+            else listeners.Add((null, null, call));
         }
-        protected void Remove(Delegate action) =>
-            listeners.RemoveAll(l => l.action != null ? l.action.Equals(action) : ReferenceEquals(l.target, action.Target) && l.method == action.Method);
         public void RemoveAllListeners() => listeners.Clear();
-        protected void Call(params object[] args)
+        public void Invoke()
         {
             foreach (var (target, method, action) in listeners.ToList())
             {
-                if (action != null) action.DynamicInvoke(args);
-                else if (target) try { method.Invoke(target, args); } catch (TargetInvocationException e) { throw e.InnerException; }
+                if (action != null) action();
+                else if (target) try { method.Invoke(target, null); } catch (TargetInvocationException e) { throw e.InnerException; }
             }
         }
-        internal UnityEventBase CloneFor(Dictionary<object, object> map)
+        internal UnityEvent CloneFor(Dictionary<object, object> map)
         {
-            var copy = (UnityEventBase)MemberwiseClone();
+            var copy = (UnityEvent)MemberwiseClone();
             copy.listeners = listeners.Select(l => (l.target != null && map.TryGetValue(l.target, out var t) ? (Object)t : l.target, l.method, l.action)).ToList();
             return copy;
         }
-    }
-
-    [Serializable]
-    public class UnityEvent : UnityEventBase
-    {
-        public void AddListener(UnityAction call) => Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
-        public void Invoke() => Call();
-    }
-
-    [Serializable]
-    public class UnityEvent<T0> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0> call) => Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
-        public void Invoke(T0 arg0) => Call(arg0);
     }
 }
 
@@ -62,14 +44,12 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public Vector2 delta { get; set; }
-        public Vector2 position { get; set; }
         public bool dragging { get; set; }
     }
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler { void OnEndDrag(PointerEventData eventData); }
 }

@@ -13,22 +13,20 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static float timeScale { get; set; } = 1;
-        public static float fixedDeltaTime => Engine.FrameTime;
         public static int frameCount { get; private set; }
-        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
         internal static void Advance()
         {
             unscaledDeltaTime = Engine.FrameTime;
             deltaTime = Engine.FrameTime * timeScale;
-            time += deltaTime; unscaledTime += unscaledDeltaTime; realtimeSinceStartup += unscaledDeltaTime;
+            time += deltaTime; realtimeSinceStartup += unscaledDeltaTime;
             frameCount++;
         }
     }
 
-    public enum KeyCode { None, Escape, Return, Space, Backspace, Tab }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -52,11 +50,10 @@ namespace UnityEngine
     {
         public static int width { get; private set; }
         public static int height { get; private set; }
-        public static bool fullScreen { get; private set; }
         public static Resolution currentResolution { get; private set; }
         internal static void Reset() => Set(1920, 1080);
         internal static void Set(int w, int h) { width = w; height = h; currentResolution = new Resolution { width = w, height = h }; }
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
         static Screen() => Reset();
     }
 
@@ -131,8 +128,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Write(message?.ToString() ?? "Null");
         public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Write("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Write("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
         static void Write(string line) { Engine.Log.Add(line); Engine.Output?.WriteLine(line); }
@@ -166,6 +161,4 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class ContextMenu : Attribute { public readonly string menuItem; public ContextMenu(string itemName) { menuItem = itemName; } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute { public readonly Type type; public RequireComponent(Type type) { this.type = type; } }
 }

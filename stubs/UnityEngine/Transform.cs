@@ -37,7 +37,6 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b == 0 ? a : a / b;
 
-        public int GetSiblingIndex() => parentField?.children.IndexOf(this) ?? 0;
         public void SetSiblingIndex(int index)
         {
             if (parentField == null) return;
@@ -45,8 +44,6 @@ namespace UnityEngine
             list.Remove(this);
             list.Insert(Mathf.Clamp(index, 0, list.Count), this);
         }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         public Transform Find(string n)
         {
@@ -93,7 +90,6 @@ namespace UnityEngine
         public void Translate(Vector3 t) => position += rotation * t;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
-        public void LookAt(Vector3 worldPosition) { if (worldPosition != position) forward = worldPosition - position; }
     }
 
     public sealed class RectTransform : Transform

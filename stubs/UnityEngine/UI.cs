@@ -40,15 +40,8 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, IPointerClickHandler
     {
-        public class ToggleEvent : UnityEvent<bool> { }
         public bool isOn = true;
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        public void OnPointerClick(PointerEventData eventData)
-        {
-            if (!interactable) return;
-            isOn = !isOn;
-            onValueChanged.Invoke(isOn);
-        }
+        public void OnPointerClick(PointerEventData eventData) { if (interactable) isOn = !isOn; }
     }
 
     public class Slider : Selectable
