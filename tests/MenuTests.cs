@@ -305,9 +305,11 @@ public class MenuTests : GameTest
             Host.Start(file);
             User.money = 4321;
             Car("car2").isunlcok = true;
+            ModeInfo.GetSington().StoreCarPosition(new Vector3(1, 2, 3), Vector3.zero);
             Host.Start(file);
             Assert.Equal(4321, User.money);
             Assert.True(Car("car2").isunlcok);
+            Assert.Equal(new Vector3(1, 2, 3), ModeInfo.GetSington().oldCarPosition());
             Host.Start(file, true);
             Assert.Equal(1000, User.money);
             Assert.False(Car("car2").isunlcok);

@@ -71,17 +71,31 @@ namespace UnityEngine
         internal static string file;
         static Dictionary<string, object> values = new Dictionary<string, object>();
 
+        // The file keeps each value with its type, as PlayerPrefs do.
+        class Saved
+        {
+            public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
+            public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
+            public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
+        }
         internal static void Load()
         {
             values.Clear();
             if (file == null || !File.Exists(file)) return;
-            foreach (var p in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)))
-                values[p.Key] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString()
-                    : p.Value.TryGetInt32(out int i) && !p.Value.GetRawText().Contains('.') ? i : (object)p.Value.GetSingle();
+            var saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(file));
+            foreach (var p in saved.ints) values[p.Key] = p.Value;
+            foreach (var p in saved.floats) values[p.Key] = p.Value;
+            foreach (var p in saved.strings) values[p.Key] = p.Value;
         }
         public static void Save()
         {
-            if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values));
+            if (file == null) return;
+            File.WriteAllText(file, JsonSerializer.Serialize(new Saved
+            {
+                ints = values.Where(p => p.Value is int).ToDictionary(p => p.Key, p => (int)p.Value),
+                floats = values.Where(p => p.Value is float).ToDictionary(p => p.Key, p => (float)p.Value),
+                strings = values.Where(p => p.Value is string).ToDictionary(p => p.Key, p => (string)p.Value),
+            }));
         }
         static void Put(string key, object value) { values[key] = value; Save(); }
         public static void SetInt(string key, int value) => Put(key, value);
