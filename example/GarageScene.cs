@@ -2,7 +2,6 @@
 // prefabs it loads: the car models "ShowBus/<car>", the garage tips and the shop widget.
 using System.Collections.Generic;
 using EnhancedUI.EnhancedScroller;
-using GameDataEditor;
 using UnityEngine;
 using UnityEngine.UI;
 using eeGames.Widget;
@@ -96,10 +95,8 @@ public static partial class Host
         g.speedLevel2 = Bar("Speed2", up); g.speedMaxLevel2 = Bar("SpeedMax2", up);
         g.handlLevel2 = Bar("Handling2", up); g.handlMaxLevel2 = Bar("HandlingMax2", up);
         g.NowLevel = Bar("Level", up); g.MaxLevel = Bar("LevelMax", up);
-        g.upDateNeedMoney = Label("UpgradePrice", Btn("Upgrade", up, g.OnClickUpdate).gameObject);
-        g.fullDateNeedMoney = Label("FullPrice", Btn("FullUpgrade", up, g.OnFullUpdate).gameObject, "Watch an ad");
-        Label("MaxText", Panel("UpgradeButton", up), "MAX");
-        Label("UpdateText", Panel("UIUpdate", up), "Fully upgraded");
+        g.upDateNeedMoney = Label("UpgradePrice", Btn("Upgrade", Panel("UpgradeButton", up), g.OnClickUpdate).gameObject);
+        g.fullDateNeedMoney = Label("FullPrice", Btn("FullUpgrade", Panel("UIUpdate", up), g.OnFullUpdate).gameObject, "Watch an ad");
         Label("OnlyMoneyText", Panel("OnlyMoney", canvas), "Free car");
         Label("SpriteText", Panel("sprite", canvas), "Gift car");
 
@@ -215,7 +212,7 @@ public static partial class Host
         Add<Button>(go).onClick.AddListener(view.OnClick);
     }).GetComponent<EnhancedScrollerCellView>();
 
-    // The paint list of the saved car (ItemListCtrl rows cloned from the "Row" template). Nothing in the game
+    // The paint list of the garage's current car (ItemListCtrl rows cloned from the "Row" template). Nothing in the game
     // calls CreatList, so the scene fills it once here; a row's button calls ItemBuyButton.OnClick.
     static void ItemList(GameObject canvas, NewUnlockItem offer)
     {
@@ -241,8 +238,11 @@ public static partial class Host
             l.itemType = ItemListCtrl.ItemType.paint;
         });
         rowButton.datalist = items;
-        Main.Sington().GetGameDate().TryGetCustom(Main.Sington().GetUserData().nowcar, out GDECarData car);
-        items.CreatList(car.paint_list);
-        foreach (var r in items.itemlist) r.GetComponent<Button>().onClick.AddListener(() => r.OnClick());
+        // Filled once the garage has listed its cars (its Awake), from the garage's own current car.
+        DG.Tweening.DOVirtual.DelayedCall(0, () =>
+        {
+            items.CreatList(Garage.single.GetNowCar().paint_list);
+            foreach (var r in items.itemlist) r.GetComponent<Button>().onClick.AddListener(() => r.OnClick());
+        });
     }
 }

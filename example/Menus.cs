@@ -72,6 +72,7 @@ public static partial class Host
         var setting = Panel("Setting", canvas);
         cover.music = Switch("Music", setting);
         cover.sound = Switch("Sound", setting);
+        cover.sound.onValueChanged.AddListener(cover.OnSoundChanged);
         Btn("Social", setting, cover.ToggleSocial);
         var social = Panel("SettingSocial", setting);
         Img("Facebook", social);

@@ -79,7 +79,8 @@ public static partial class Host
             foreach (var m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 if (m.GetCustomAttributes<ContextMenu>().Any(x => x.menuItem == label))
                 {
-                    m.Invoke(c, m.GetParameters().Select(p => p.DefaultValue).ToArray());
+                    try { m.Invoke(c, m.GetParameters().Select(p => p.DefaultValue).ToArray()); }
+                    catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
                     return;
                 }
         Console.WriteLine("no menu " + label + " on " + go.name);
@@ -104,6 +105,7 @@ public static partial class Host
         Image x => x.fillAmount < 1 ? "[fill " + x.fillAmount.ToString("0.00") + "]" : null,
         Button x => x.interactable ? "[button]" : "[button off]",
         Toggle x => x.isOn ? "[on]" : "[off]",
+        AudioSource x when !x.enabled => "[off]",
         Slider x => "[" + x.value.ToString("0.00") + "]",
         Transform or Graphic or Selectable => null,
         MonoBehaviour m when m.enabled => "<" + m.GetType().Name + ">",

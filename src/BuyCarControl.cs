@@ -9,6 +9,7 @@ public class BuyCarControl : MonoBehaviour
     public void freshData()
     {
         Garage.single.buyCarScroller.ReloadData(Garage.single.cars.Count, SetupCell);
+        NotificationCenter.DefaultCenter.PostNotification(this, "FreshButtonState");
     }
 
     public void JumpTo(int index)

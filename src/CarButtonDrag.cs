@@ -86,12 +86,11 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler, IDragHandler, IPoint
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        // Receivers get the page value from before the flick adjustment and clamp below.
-        SendDragEnd();
         draging = false;
         // The drag already crossed to another page, so the release speed is not used on top of it.
         if (nowPage != oldPage)
         {
+            SendDragEnd();
             return;
         }
         if (moveX)
@@ -127,6 +126,7 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler, IDragHandler, IPoint
         {
             nowPage = maxPage - 1;
         }
+        SendDragEnd();
     }
 
     public void OnDrag(PointerEventData eventData)

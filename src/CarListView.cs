@@ -77,5 +77,6 @@ public class CarListView : eeGames.Widget.Widget
             garage.nowCar = number;
             GameObject.FindObjectOfType<UnlockAnimate>().shake();
         }
+        garage.FreashPage();
     }
 }

@@ -172,7 +172,7 @@ public class CarParkGameRule : MonoBehaviour
     /// <summary>
     /// Posted by SuccessNode: the level is won. The main goal's star joins the side goals' stars;
     /// each star pays starBonus and every second under bonusTime pays timeBonusPerSecond. The
-    /// level keeps its best star count and the next level of the mode opens.
+    /// level keeps its best star count and the next level of the mode opens, except in free mode.
     /// </summary>
     public void MissionComplete() {
         isOver = true;
@@ -188,14 +188,17 @@ public class CarParkGameRule : MonoBehaviour
             "Time " + uiCtrl.GetTimeString(time) + ",Bonus under " + uiCtrl.GetTimeString(bonusTime), 0);
         Main.Sington().GetUserData().money += starB + timeB;
 
-        int level = Main.Sington().GetUserData().nowlevel;
-        GDELevelDataData levelData = Main.Sington().GetNowLevelData(level);
-        if (levelData.nowStars < stars) {
-            levelData.nowStars = stars;
-        }
-        GDELevelDataData nextLevel = Main.Sington().GetNowLevelData(level + 1);
-        if (nextLevel != null) {
-            nextLevel.isunlcok = true;
+        // Free mode keeps no level record.
+        if (!ModeInfo.GetSington().IsInFreeMode()) {
+            int level = Main.Sington().GetUserData().nowlevel;
+            GDELevelDataData levelData = Main.Sington().GetNowLevelData(level);
+            if (levelData.nowStars < stars) {
+                levelData.nowStars = stars;
+            }
+            GDELevelDataData nextLevel = Main.Sington().GetNowLevelData(level + 1);
+            if (nextLevel != null) {
+                nextLevel.isunlcok = true;
+            }
         }
 
         uiCtrl.OpenWin();

@@ -143,6 +143,14 @@ public class Cover : SDKComponent
         UITween.HideTween("Setting");
     }
 
+    /// <summary>
+    /// The sound toggle switches the sound effects' audio sources off and on.
+    /// </summary>
+    public void OnSoundChanged(bool isOn)
+    {
+        NotificationCenter.DefaultCenter.PostNotification(this, isOn ? "OpenAudioSource" : "CloseAudioSource");
+    }
+
     public void OnHelp()
     {
         ChangeScene.StartChange("Help");
@@ -336,7 +344,7 @@ public class Cover : SDKComponent
             PlayerPrefs.SetInt(ModeInfo.GetSington().IsSchoolBusMode, 0);
             Loading.LoadScene("Garage");
         }
-        GoogleAnalyticsV4.instance.LogEvent("unlock school mode by watch ad", Application.loadedLevelName, "", 0);
+        GoogleAnalyticsV4.instance.LogEvent("unlock free mode by watch ad", Application.loadedLevelName, "", 0);
     }
 
     public void OnTestBuy()

@@ -11,10 +11,8 @@ public static class GameConfiguration
     public static int GetNowUnLockStar()
     {
         int stars = 0;
-        foreach (string key in Main.Sington().GetKeysBySchema("LevelData"))
+        foreach (GDELevelDataData level in Main.Sington().GetAnyData<GDELevelDataData>("LevelData"))
         {
-            GDELevelDataData level;
-            Main.Sington().GetGameDate().TryGetCustom(key, out level);
             stars += level.nowStars;
         }
         return stars;

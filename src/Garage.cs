@@ -506,8 +506,7 @@ public class Garage : SDKComponent
 				unlockModeRoot.SetActive (false);
 			}
 
-			// Buttons are chosen by unlockCarType. "both" leaves the real-money button as it was.
-			// An unknown type changes none of them.
+			// Buttons are chosen by unlockCarType. An unknown type changes none of them.
 			if (cars [nowCar].unlockCarType == "ad") {
 				watchAdToUnlockCar.gameObject.SetActive (true);
 				cashBuyCarButton.gameObject.SetActive (false);
@@ -517,6 +516,7 @@ public class Garage : SDKComponent
 				cashBuyCarButton.gameObject.SetActive (true);
 				watchAdToUnlockCar.gameObject.SetActive (true);
 				removeAdUnlock.gameObject.SetActive (false);
+				realMoneyButton.gameObject.SetActive (false);
 			} else if (cars [nowCar].unlockCarType == "remove") {
 				cashBuyCarButton.gameObject.SetActive (false);
 				watchAdToUnlockCar.gameObject.SetActive (false);
@@ -536,8 +536,8 @@ public class Garage : SDKComponent
 			NotificationCenter.DefaultCenter.PostNotification (this, "ResetCamera");
 		}
 		upDateNeedMoney.text = string.Empty + cars [nowCar].upDateMoney;
-		// At level 5 or higher, the upgrade button and the update UI are shown.
-		if (cars[nowCar].nowLevel >= 5) {
+		// Below level 5, the upgrade button and the update UI are shown.
+		if (cars[nowCar].nowLevel < 5) {
 			UITween.ShowTween ("UpgradeButton");
 			UITween.ShowTween ("UIUpdate");
 		} else {

@@ -133,6 +133,8 @@ public class ParkCarNode : MissionNode
 
       public override void MissionComplete ()
       {
+            // Hands control back, since CarTaskAnim took it away.
+            userCar.GetComponent<RCCCarControllerV2>().canControl = true;
             if (isOther)
             {
                   CarParkGameRule.single.ingameMission.othertarget.Remove(transform);

@@ -41,11 +41,13 @@ public class RestorePurchaseCheck : MonoBehaviour
                 if (SDKManager.Instance().CheckRestoreItem(carDatas[i].buycarkeykey))
                 {
                     carDatas[i].isunlcok = true;
-                    // Once any car is restored, every car from here on whose buycarneedrealmoney
-                    // is "gift" is unlocked; gift cars listed before the first restored car are
-                    // not.
+                    // Once any car is restored, every car whose buycarneedrealmoney is "gift" is
+                    // unlocked.
                     giveGiftCar = true;
                 }
+            }
+            for (int i = 0; i < carDatas.Count; i++)
+            {
                 if (giveGiftCar)
                 {
                     if(carDatas[i].buycarneedrealmoney == "gift")

@@ -59,10 +59,10 @@ public class CockpitTests : LevelTest
 
         // Engine off and on; the horn; the radio's next track.
         Cmd("click Engine");
-        Assert.False(Car.engineRunning);
+        Assert.False(Controller.engineRunning);
         Assert.Same(State("Engine", 0), SpriteOf("Engine"));
         Cmd("click Engine", "click Horn", "click Radio");
-        Assert.True(Car.engineRunning);
+        Assert.True(Controller.engineRunning);
         Assert.Contains("Sound: TruckSiren", Engine.Log);
         Assert.Equal("RADIO1", Txt("Track"));
         Assert.Equal("Radio1", MasterAudio.OnlyPlaylistController.PlaylistName);
@@ -71,9 +71,9 @@ public class CockpitTests : LevelTest
 
         // Driving: speed text and needle follow the speed; reverse gear and brake light their lamps.
         Cmd("axis Vertical -1", "wait 2");
-        Assert.True(Car.speed > 20);
-        Assert.Equal(((int)(Car.speed * 1.5f)).ToString(), Txt("Speed"));
-        Assert.Equal((int)(Car.speed * 1.5f) + "km/h", Txt("CabSpeed"));
+        Assert.True(Controller.speed > 20);
+        Assert.Equal(((int)(Controller.speed * 1.5f)).ToString(), Txt("Speed"));
+        Assert.Equal((int)(Controller.speed * 1.5f) + "km/h", Txt("CabSpeed"));
         Assert.NotEqual(0, Find("SpeedNeedle").transform.localEulerAngles.z);
         Assert.False(c.backRunLight.activeSelf);
         Rule.truckUI.carRunDir.AxisMultiplier = -1;

@@ -1,4 +1,7 @@
+using System.Linq;
+using GameDataEditor;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,4 +17,8 @@ public abstract class GameTest
     }
 
     protected static GameObject Find(string name) => Host.Find(name);
+    protected static GDEUserDataData User => Main.Sington().GetUserData();
+    protected static string Txt(string name) => Find(name).GetComponent<Text>().text;
+    protected static bool Shown(string name) => Find(name).activeInHierarchy;
+    protected static GDECarData Car(string key) => Main.Sington().GetAnyData<GDECarData>("Car").First(c => c.Key == key);
 }

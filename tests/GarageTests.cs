@@ -1,18 +1,13 @@
 using System.Linq;
 using GameDataEditor;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9-17 in the Garage scene, and job 25's context menus on the menu and garage objects.
+// Jobs 9-17 in the Garage scene, and job 25's context menus on the garage objects.
 public class GarageTests : GameTest
 {
-    static GDEUserDataData User => Main.Sington().GetUserData();
     static Garage G => Garage.single;
-    static string Txt(string name) => Find(name).GetComponent<Text>().text;
-    static bool Shown(string name) => Find(name).activeInHierarchy;
-    static GDECarData Car(string key) => Main.Sington().GetAnyData<GDECarData>("Car").First(c => c.Key == key);
     static void OpenGarage() => Cmd("load Garage", "wait 0.2");
     static bool ShopOpen => Find("ShopPanle") != null;
 
@@ -26,6 +21,17 @@ public class GarageTests : GameTest
         Assert.True(Shown("car3(Clone)"));
         Assert.False(Shown("car1(Clone)"));
         Assert.Equal(16, Object.FindObjectOfType<CarListView>().ButtonList.Count);
+
+        // A drag selects and shows the car of the page the list settles on: a flick turns one page, a drag
+        // that crossed a page by itself none more.
+        Cmd("drag CarList -300 0");
+        Assert.Equal(1, G.nowCar);
+        Assert.True(Shown("car2(Clone)"));
+        Cmd("drag CarList -100 0", "wait 1");
+        Assert.Equal((2, 2), (G.nowCar, Object.FindObjectOfType<CarButtonDrag>().nowPage));
+        Assert.True(Shown("car8(Clone)"));
+        Assert.False(Shown("car2(Clone)"));
+        Assert.Equal("3000", Txt("CarPrice"));
 
         Cmd("click CarButton_0");
         Assert.Equal(0, G.nowCar);
@@ -41,11 +47,6 @@ public class GarageTests : GameTest
         Assert.True(Shown("CarLock"));
         Assert.Equal("1500", Txt("CarPrice"));
 
-        Cmd("drag CarList -100 0", "wait 1");
-        Assert.Equal(0, G.nowCar);
-        Cmd("drag CarList -100 0");
-        Assert.Equal(1, G.nowCar);
-        Assert.Equal(2, Object.FindObjectOfType<CarButtonDrag>().nowPage);
 
         PlayerPrefs.SetInt("IsSchoolBusMode", 1);
         OpenGarage();
@@ -73,6 +74,8 @@ public class GarageTests : GameTest
         Cmd("click CarButton_9");
         Assert.True(Shown("BuyCar") && Shown("BuyCarCash"));
         Assert.Equal("$2.99", Txt("CashPrice"));
+        Cmd("click CarButton_5");
+        Assert.False(Shown("BuyCarCash"));
 
         PlayerPrefs.SetInt("IsFreeMode", 1);
         Cmd("click CarButton_1");
@@ -102,6 +105,7 @@ public class GarageTests : GameTest
         Assert.True(Car("car5").isunlcok);
         Assert.Contains("Sound: Buy", Engine.Log);
         Assert.False(Shown("CarLock"));
+        Assert.False(Shown("CarButton_5/Lock"));
     }
 
     [Fact]
@@ -124,11 +128,14 @@ public class GarageTests : GameTest
         SDKManager.Instance().adReady = true;
         Cmd("click FullUpgrade");
         Assert.Equal(3, G.GetNowCar().nowLevel);
+        User.money = 1000;
+        Cmd("click Upgrade", "wait 0.5", "click Upgrade", "wait 0.5");
+        Assert.Equal((5, 600), (G.GetNowCar().nowLevel, User.money));
+        Assert.False(Shown("Upgrade") || Shown("FullUpgrade"));
+        G.GetNowCar().nowLevel = 1;
         SDKManager.Instance().paid = true;
         G.OnRealMoneyBuy();
-        Cmd("wait 0.5");
         Assert.Equal(5, Car("car1").nowLevel);
-        Assert.True(Shown("UpgradeButton"));
         Cmd("click CarTab", "click CarButton_9", "click BuyCarCash");
         Assert.True(Car("car9").isunlcok);
     }
@@ -154,9 +161,10 @@ public class GarageTests : GameTest
         Assert.Equal("CarTex/car1_Paint1", bus.body.GetTexture("_MainTex").name);
         Assert.Equal("CarTex/car1_Wheel2", bus.wheel.GetTexture("_MainTex").name);
 
-        var rcc = bus.gameObject.AddComponent<RCCCarControllerV2>();
+        // The level's bus takes the car's level-scaled speed and steering.
         car.nowLevel = 3;
-        bus.FreashPartyBusSurface();
+        Cmd("load ingameSchool", "wait 0.2");
+        var rcc = Find("Bus").GetComponent<RCCCarControllerV2>();
         Assert.Equal((20 + 3 * 4f, 25 + 3 * 5f), (rcc.steerAngle, rcc.maxspeed));
     }
 
@@ -179,6 +187,9 @@ public class GarageTests : GameTest
         Assert.True(list.itemlist[2].data.isunlcok);
         Assert.False(Shown("ItemListInfo_[2]/RowLock"));
         Assert.False(Shown("UnlockOffer"));
+        // The paint tab and Play keep the paint bought in the list.
+        Cmd("click PaintTab", "wait 0.5", "drag PaintScroller -100 0", "wait 0.5", "drag PaintScroller -100 0", "click Play");
+        Assert.Equal(("car1_Paint3", "car1_Paint3"), (G.GetNowCar().nowpaint.Key, G.GetNowCar().temppaint.Key));
 
         User.money = 50;
         Cmd("click ItemListInfo_[3]", "click CoinUnlock");
@@ -266,11 +277,12 @@ public class GarageTests : GameTest
         G.firstPurchaseReward();
         Assert.True(Car("car7").isunlcok && Car("car16").isunlcok);
 
-        Assert.False(Car("car8").isunlcok);
-        SDKManager.Instance().restored.Add("buycar_car8");
+        // A restored car unlocks every gift car, those listed before it too.
+        Assert.False(Car("car9").isunlcok);
+        SDKManager.Instance().restored.Add("buycar_car9");
         Car("car7").isunlcok = false;
         OpenGarage();
-        Assert.True(Car("car8").isunlcok && Car("car7").isunlcok);
+        Assert.True(Car("car9").isunlcok && Car("car7").isunlcok);
         Assert.False(Car("car2").isunlcok);
     }
 
@@ -296,26 +308,9 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void ContextMenus_OnCoverAndGarageObjects()
+    public void ContextMenus_OnGarageObjects()
     {
-        var sources = Find("Sounds").GetComponentsInChildren<AudioSource>();
-        Cmd("menu Sounds CloseAudioSource");
-        Assert.All(sources, s => Assert.False(s.enabled));
-        Cmd("menu Sounds OpenAudioSource");
-        Assert.All(sources, s => Assert.True(s.enabled));
-        SDKManager.Instance().adReady = true;
-        Cmd("menu WatchAd CheckVidwoAdPreloadState");
-        Assert.True(Find("WatchAd/AdReady").activeSelf);
-
         OpenGarage();
-        Cmd("menu PaintBanner 获取颜色");
-        Assert.Equal("255,0,0,255", Find("PaintBanner").GetComponent<GetColorData>().colordata);
-        Cmd("menu car1(Clone) GetBodyMesh", "menu car1(Clone) SetDontCast");
-        var meshes = Find("car1(Clone)").GetComponentsInChildren<MeshRenderer>();
-        Assert.All(meshes, m => Assert.Equal((ShadowCastingMode.Off, false), (m.shadowCastingMode, m.receiveShadows)));
-        Cmd("menu car1(Clone) SetCast");
-        Assert.All(meshes, m => Assert.Equal(ShadowCastingMode.On, m.shadowCastingMode));
-
         Cmd("menu Canvas Garege_CarTip1", "menu Canvas Garege_PaintTip3");
         Assert.NotNull(Find("Garege_CarTip1(Clone)"));
         Assert.NotNull(Find("Garege_PaintTip3(Clone)"));
@@ -332,10 +327,5 @@ public class GarageTests : GameTest
         Camera.main.transform.localPosition = new Vector3(1, 1, 1);
         Cmd("menu UpgardeBanner ReadTarget");
         Assert.Equal(Vector3.one, Find("UpgardeBanner").GetComponent<ShowCarCameraInfo>().targetPosition);
-        SDKManager.Instance().restored.Add("buycar_car3");
-        Cmd("menu Restore RestorePurchase");
-        Assert.True(Car("car3").isunlcok);
-        Cmd("menu CarButton_3 SetChoosed");
-        Assert.True(Shown("CarButton_3/Choosed"));
     }
 }

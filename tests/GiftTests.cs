@@ -90,9 +90,9 @@ public class GiftTests : LevelTest
     {
         Open();
         Assert.Equal(new[] { 0, 0.2f, 0.4f, 0.6f, 0.8f }, Rewards.actionRateList.Select(v => v.x));
-        float speed = Car.maxspeed;
+        float speed = Controller.maxspeed;
         Rewards.actionList[4].action.Invoke();
-        Assert.Equal(speed + 20, Car.maxspeed);
+        Assert.Equal(speed + 20, Controller.maxspeed);
 
         PlayerPrefs.SetInt("IsSchoolBusMode", 1);
         Open("ingame");

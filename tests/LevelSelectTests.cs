@@ -7,7 +7,6 @@ using Xunit;
 // Job 18: the level select window (scene LevelSelect, opened from Help; the garage's panel is in GarageTests).
 public class LevelSelectTests : GameTest
 {
-    static GDEUserDataData User => Main.Sington().GetUserData();
     static LevelIcon Icon(string name) => Find(name).GetComponent<LevelIcon>();
     static bool Interactable(string name) => Find(name).GetComponent<Button>().interactable;
 

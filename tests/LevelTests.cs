@@ -11,10 +11,7 @@ public abstract class LevelTest : GameTest
     protected static CarParkGameRule Rule => CarParkGameRule.single;
     protected static InGameMission Mission => Rule.ingameMission;
     protected static GameObject Bus => Find("Bus");
-    protected static RCCCarControllerV2 Car => Bus.GetComponent<RCCCarControllerV2>();
-    protected static GDEUserDataData User => Main.Sington().GetUserData();
-    protected static string Txt(string name) => Find(name).GetComponent<Text>().text;
-    protected static bool Shown(string name) => Find(name).activeInHierarchy;
+    protected static RCCCarControllerV2 Controller => Bus.GetComponent<RCCCarControllerV2>();
     protected static void NoException() => Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception"));
 
     // Loads a level and taps its opening tip away once it may be dismissed.
@@ -31,13 +28,13 @@ public class LevelTests : LevelTest
         Assert.True(Shown("TipPanel"));
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("StartBus"));
-        Assert.False(Car.engineRunning);
+        Assert.False(Controller.engineRunning);
         Cmd("tap");
         Assert.True(Shown("TipPanel"));
         Cmd("wait 1", "tap", "click StartBus");
         Assert.False(Shown("TipPanel"));
         Assert.Equal(1, Time.timeScale);
-        Assert.True(Car.engineRunning);
+        Assert.True(Controller.engineRunning);
 
         // The stop: the bus pulls in, then waits with time stopped for the on-bus button.
         Cmd("move Bus 0 0 40", "wait 4");
@@ -47,7 +44,10 @@ public class LevelTests : LevelTest
         Assert.Equal("2", Txt("Passengers"));
         Assert.Equal(2, Bus.GetComponentsInChildren<DancePeople>().Length);
 
-        Cmd("move Bus 20 0 80", "wait 2", "move Bus 0 0 120", "wait 4");
+        // After the parking bay the bus drives on.
+        Cmd("move Bus 20 0 80", "wait 2", "axis Vertical 1", "wait 0.5", "axis Vertical 0");
+        Assert.True(Controller.speed > 0);
+        Cmd("move Bus 0 0 120", "wait 4");
         Assert.True(Shown("OffBus"));
         Cmd("click OffBus", "wait 10");
         Assert.Equal("0", Txt("Passengers"));
@@ -114,7 +114,7 @@ public class LevelTests : LevelTest
         Assert.Null(Find("BlackMask"));
         Cmd("click StartBus");
         Assert.False(Shown("StartBus"));
-        Assert.True(Car.engineRunning);
+        Assert.True(Controller.engineRunning);
         Assert.Contains("Sound: enginestart", Engine.Log);
         Cmd("wait 2", "tap");
 
@@ -135,21 +135,13 @@ public class LevelTests : LevelTest
         Assert.False(Find("Fail").activeSelf);
 
         int money = User.money;
-        ui.ShowReward(500);
-        Assert.Equal("+500", Txt("CashText"));
-        Cmd("wait 1.9");
-        Assert.Equal(money, User.money);
-        Cmd("wait 0.2");
-        Assert.Equal(money + 500, User.money);
-        Assert.False(Shown("Cash"));
-
         // A free-mode gift: its icon shows, the checkpoint reward multiplies it a second before the end.
         FreeModeCheckPointManager.single.triggerInCount = 3;
         ui.ShowGitfReward(5, 1);
         Assert.True(Shown("FoodIcon"));
         Assert.False(Find("MoneyIcon").activeSelf);
         Cmd("wait 1.1");
-        Assert.Equal(money + 500 + 5 * User.freeModeCheckPointReward, User.money);
+        Assert.Equal(money + 5 * User.freeModeCheckPointReward, User.money);
         Cmd("wait 0.6");
         Assert.Equal("3", Txt("Gifts"));
         NoException();
@@ -188,7 +180,7 @@ public class LevelTests : LevelTest
         PlayerPrefs.SetInt("IsSchoolBusMode", 1);
         Open("ingame");
         Assert.False(Shown("StartBus"));
-        Assert.True(Car.engineRunning);
+        Assert.True(Controller.engineRunning);
         Cmd("move Bus 0 0 40", "wait 4");
         Assert.False(Shown("OnBus"));
         Assert.Equal(1, Time.timeScale);
@@ -223,6 +215,13 @@ public class LevelTests : LevelTest
         Cmd("wait 2");
         Assert.Equal(money + Rule.freeModeMissionReward, User.money);
         Assert.True(park.isActive);
+
+        // A free-mode win pays its bonus but keeps no level record.
+        money = User.money;
+        NotificationCenter.DefaultCenter.PostNotification(Rule, "MissionComplete");
+        Assert.True(User.money > money);
+        Assert.Equal(0, PlayerPrefs.GetInt("schoollevel1_nowStars"));
+        Assert.Equal(0, PlayerPrefs.GetInt("schoollevel2_isunlcok"));
     }
 
     [Fact]

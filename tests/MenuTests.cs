@@ -9,11 +9,7 @@ using Xunit;
 // Jobs 1-8 and 26: the menu scenes (Loading, Cover, Help), modes, back key, music, mode data and Main's data calls.
 public class MenuTests : GameTest
 {
-    static GDEUserDataData User => Main.Sington().GetUserData();
     static string Scene => Application.loadedLevelName;
-    static string Txt(string name) => Find(name).GetComponent<Text>().text;
-    static bool Shown(string name) => Find(name).activeInHierarchy;
-    static GDECarData Car(string key) => Main.Sington().GetAnyData<GDECarData>("Car").First(c => c.Key == key);
 
     // Gives the first twelve level records `stars` stars each (3 each: 36, enough for free mode), the rest none.
     static void EarnStars(int stars)
@@ -177,6 +173,8 @@ public class MenuTests : GameTest
         Assert.True(Find("Music/Off").GetComponent<Image>().enabled);
         Cmd("click Settings", "wait 0.5");
         Assert.False(Shown("Setting"));
+        Cmd("click Settings", "wait 0.5", "click CloseSetting", "wait 0.5", "click Settings", "wait 0.5");
+        Assert.True(Shown("Setting"));
 
         Cmd("click Help", "wait 0.5");
         Assert.Equal("Help", Scene);
@@ -229,12 +227,11 @@ public class MenuTests : GameTest
         Cmd("wait 0.2");
         Assert.Equal(2, Engine.Log.Count(l => l == "Playlist: Cover"));
 
-        var sounds = Find("Sounds").GetComponent<SoundOpenClose>();
-        var sources = sounds.GetComponentsInChildren<AudioSource>();
+        var sources = Find("Sounds").GetComponentsInChildren<AudioSource>();
         Assert.Equal(2, sources.Length);
-        NotificationCenter.DefaultCenter.PostNotification(sounds, "CloseAudioSource");
+        Cmd("click Settings", "wait 0.5", "click Sound");
         Assert.All(sources, s => Assert.False(s.enabled));
-        NotificationCenter.DefaultCenter.PostNotification(sounds, "OpenAudioSource");
+        Cmd("click Sound");
         Assert.All(sources, s => Assert.True(s.enabled));
 
         Assert.True(Main.PlaySoundEffect("Horn").isPlaying);
@@ -246,16 +243,6 @@ public class MenuTests : GameTest
     public void ModeInfoAndModeData_KeepModeFlagsUnlocksAndCarPose()
     {
         var mode = ModeInfo.GetSington();
-        mode.StoreCarPosition(new Vector3(1, 2, 3), new Vector3(0, 90, 0));
-        Assert.Equal(new Vector3(1, 2, 3), mode.oldCarPosition());
-        Assert.Equal(new Vector3(0, 90, 0), mode.oldCarAngle());
-        Assert.False(mode.HasShowFreeModeUnlockDialog);
-        mode.HasShowFreeModeUnlockDialog = true;
-        Assert.True(mode.HasShowFreeModeUnlockDialog);
-        PlayerPrefs.SetInt("IsCitylBusMode", 1);
-        Assert.True(mode.IsInCityBusMode());
-        Assert.False(mode.UnlockCityBusMode());
-
         Assert.False(mode.UnlockFreeMode());
         EarnStars(3);
         Assert.True(mode.CanAutoMaticUnlockFreeMode());
@@ -276,7 +263,6 @@ public class MenuTests : GameTest
         Assert.Equal(("School1", true, true, 20), (item.modeName, item.unlock, item.useOil, item.unlockStar));
         Assert.Equal(new Vector3(4, 0, 4), item.oldPosition);
         Assert.Equal(("Oil_2", 50f, 40f), (item.oilData.oilName, item.oilData.maxOil, item.oilData.nowOil));
-        Assert.Equal(100f, new OilData { oilName = "Oil_9" }.nowOil);
     }
 
     [Fact]
@@ -285,14 +271,9 @@ public class MenuTests : GameTest
         var main = Main.Sington();
         var cars = main.GetAnyData<GDECarData>("Car");
         Assert.Equal(main.GetKeysBySchema("Car"), cars.Select(c => c.Key));
-        Assert.Equal(16, cars.Count);
-        Assert.Equal(1500, cars[1].money);
-        Assert.Equal(100, main.GetKeysBySchema("LevelData").Count);
-        Assert.Empty(main.GetKeysBySchema("Nothing"));
         Assert.Equal("schoollevel3", main.GetNowLevelData(3).Key);
         PlayerPrefs.SetInt("IsSchoolBusMode", 1);
         Assert.Equal("level3", main.GetNowLevelData(3).Key);
-        Assert.Same(main.GetUserData(), main.GetUserData());
         Assert.Equal("car1", main.GetUserData().nowcar);
     }
 

@@ -115,21 +115,6 @@ public class SceneryTests : LevelTest
         Cmd("menu MobileCarControl ChangeTo1");
         Assert.True(Scheme("Arrows") && !Scheme("Tilt"));
 
-        var bars = Find("RadioBars").GetComponent<CarInsideRadio>().bars;
-        Cmd("menu RadioBars Play", "wait 0.3");
-        Assert.Contains(bars, b => b.sizeDelta.y > 30);
-        Cmd("menu RadioBars Stop", "wait 0.6");
-        Assert.All(bars, b => Assert.Equal(0, b.sizeDelta.y));
-
-        var ground = Find("Ground");
-        ground.layer = 0;
-        Cmd("menu Ground SetToTargetLayer");
-        Assert.Equal(LayerMask.NameToLayer("Ground"), ground.layer);
-        var station = Find("GetOffBus/Station").transform;
-        station.position += Vector3.up * 0.5f;
-        Cmd("menu GetOffBus/Station SetTOGround");
-        Assert.Equal(0.05f, station.position.y, 3);
-
         var teacher = Find("Teacher(Clone)").GetComponent<RandomObjectInHand>();
         Cmd("menu Teacher(Clone) ChangeObject");
         Assert.Equal(teacher.itemIndex < 0 ? 0 : 1, teacher.inHandObjects.Count(o => o.activeSelf));

@@ -78,6 +78,7 @@ namespace UnityEngine
             foreach (var go in objects.ToArray())
                 if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad && !go.asset) DestroyNow(go);
             Application.level = name;
+            Debug.Log("Scene: " + name);
             if (scenes.TryGetValue(name, out var build)) Build(build);
             else Debug.LogError("Scene '" + name + "' couldn't be loaded");
         }
@@ -262,7 +263,7 @@ namespace UnityEngine
             return arg == null ? !p.IsValueType : p.IsInstanceOfType(arg);
         }
 
-        internal static void Report(Exception e) =>
+        public static void Report(Exception e) =>
             Debug.LogError("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
 
         // Input the host and the tests give.

@@ -8,34 +8,53 @@ using System.Reflection;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
 
     [Serializable]
-    public class UnityEvent
+    public abstract class UnityEventBase
     {
         // A listener that is a method of a scene object is kept as (target, method) so that a copy made
         // by Instantiate calls the copied target.
-        internal List<(Object target, MethodInfo method, UnityAction action)> listeners = new List<(Object, MethodInfo, UnityAction)>();
+        internal List<(Object target, MethodInfo method, Delegate action)> listeners = new List<(Object, MethodInfo, Delegate)>();
 
-        public void AddListener(UnityAction call)
+        protected void AddCall(Delegate call)
         {
             if (call.Target is Object target && !call.Method.IsStatic) listeners.Add((target, call.Method, null));
             else listeners.Add((null, null, call));
         }
         public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke()
+        protected void InvokeCalls(params object[] args)
         {
             foreach (var (target, method, action) in listeners.ToList())
             {
-                if (action != null) action();
-                else if (target) try { method.Invoke(target, null); } catch (TargetInvocationException e) { throw e.InnerException; }
+                try
+                {
+                    if (action != null) action.DynamicInvoke(args);
+                    else if (target) method.Invoke(target, args);
+                }
+                catch (TargetInvocationException e) { throw e.InnerException; }
             }
         }
-        internal UnityEvent CloneFor(Dictionary<object, object> map)
+        internal UnityEventBase CloneFor(Dictionary<object, object> map)
         {
-            var copy = (UnityEvent)MemberwiseClone();
+            var copy = (UnityEventBase)MemberwiseClone();
             copy.listeners = listeners.Select(l => (l.target != null && map.TryGetValue(l.target, out var t) ? (Object)t : l.target, l.method, l.action)).ToList();
             return copy;
         }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => AddCall(call);
+        public void Invoke() => InvokeCalls();
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => AddCall(call);
+        public void Invoke(T0 arg0) => InvokeCalls(arg0);
     }
 }
 

@@ -153,7 +153,7 @@ namespace UnityEngine
             if (v is Object o) return map.TryGetValue(o, out var m) ? m : o;
             if (type.IsPrimitive || type.IsEnum || v is string || type.IsValueType || v is Delegate) return v is Delegate ? null : v;
             if (map.TryGetValue(v, out var done)) return done;
-            if (v is Events.UnityEvent ev) { var e = ev.CloneFor(map); map[v] = e; return e; }
+            if (v is Events.UnityEventBase ev) { var e = ev.CloneFor(map); map[v] = e; return e; }
             if (v is Array arr)
             {
                 var a = Array.CreateInstance(type.GetElementType(), arr.Length);

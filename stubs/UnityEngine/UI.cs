@@ -40,8 +40,10 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, IPointerClickHandler
     {
+        public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleEvent onValueChanged = new ToggleEvent();
         public bool isOn = true;
-        public void OnPointerClick(PointerEventData eventData) { if (interactable) isOn = !isOn; }
+        public void OnPointerClick(PointerEventData eventData) { if (interactable) onValueChanged.Invoke(isOn = !isOn); }
     }
 
     public class Slider : Selectable
