@@ -219,8 +219,7 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler, IDragHandler, IPoint
             }
             if (moveY)
             {
-                // The Y target is not offset by the original Y position, unlike the X branch.
-                rectTransfrom.anchoredPosition = Vector2.Lerp(rectTransfrom.anchoredPosition, new Vector2(oldAnchoredPosition.x, -nowPage * pageDistance), moveSpeed * Time.deltaTime);
+                rectTransfrom.anchoredPosition = Vector2.Lerp(rectTransfrom.anchoredPosition, new Vector2(oldAnchoredPosition.x, -nowPage * pageDistance + oldAnchoredPosition.y), moveSpeed * Time.deltaTime);
             }
         }
     }

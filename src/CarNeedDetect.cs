@@ -60,6 +60,7 @@ public class CarNeedDetect : EasyPrefabExData
             RegisterValue(paintId, "paintId");
 
             RegisterValue(needWheel, "needWheel");
+            RegisterValue(wheelId, "wheelId");
 
             RegisterValue(needFullLevel, "needFullLevel");
             RegisterValue(missionId, "missionId");

@@ -18,6 +18,10 @@ public class ColorDoor : MonoBehaviour
         sequence.Append(mat.DOColor(Color.red * 0.5f, 0.3f));
         sequence.Append(mat.DOColor(Color.green * 0.5f, 0.3f));
         sequence.Append(mat.DOColor(Color.yellow * 0.5f, 0.3f));
-        sequence.SetLoops(-1).SetEase(Ease.Linear);
+        sequence.SetLoops(-1).SetEase(Ease.Linear).SetId(this);
+    }
+
+    void OnDestroy() {
+        DOTween.Kill(this);
     }
 }

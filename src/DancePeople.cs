@@ -195,6 +195,7 @@ public class DancePeople : MonoBehaviour
             //开始走走点的正后面了 下坡不会
             nowPoint = walkPoints.Length - 2;
         } else {
+            nowPoint = 0;
             transform.position = new Vector3(walkPoints[0].position.x, transform.position.y, walkPoints[0].position.z);
             if (Physics.Raycast(transform.position, -transform.up, out var hit)) {
                 transform.position = hit.point;
@@ -530,13 +531,13 @@ public class DancePeople : MonoBehaviour
         } else if (nowPoint > targetIndex) {
             for (int i = targetIndex; i < walkPoints.Length && i < nowPoint; i++) {
                 if (i != (nowPoint - 1)) {
-                    if (i - 1 >= 0) {
-                        tempVector = walkPoints[i].position - walkPoints[i - 1].position;
+                    if (i >= 0) {
+                        tempVector = walkPoints[i + 1].position - walkPoints[i].position;
                     }
                     tempVector.y = 0;
                     targetDistance -= tempVector.magnitude;
                 } else {
-                    if (i - 1 >= 0) {
+                    if (i >= 0) {
                         tempVector = transform.position - walkPoints[i].position;
                     }
                     tempVector.y = 0;

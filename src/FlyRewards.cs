@@ -65,15 +65,15 @@ public class FlyRewards : MonoBehaviour
 
     public int GetRandomActionIndex()
     {
-        // Random.Range with float arguments can return exactly 1, which matches no range and
-        // yields -1.
+        // Random.Range with float arguments can return exactly 1, which the range ending at 1
+        // takes.
         float index = UnityEngine.Random.Range(0f, 1f);
         for (int i = 0; i < actionRateList.Count; i++)
         {
             Vector3 v = actionRateList[i];
             if (v.x <= index)
             {
-                if(index < actionRateList[i].y)
+                if(index < actionRateList[i].y || actionRateList[i].y == 1)
                 {
                     return i;
                 }

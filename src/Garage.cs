@@ -593,8 +593,8 @@ public class Garage : SDKComponent
 	}
 
 	public override void OnRewardAdCompleted(){
-		// Each completed reward ad adds one level. No upper bound is checked here.
-		cars [nowCar].nowLevel = cars [nowCar].nowLevel + 1;
+		// The full-upgrade reward ad sets the level straight to the maximum of 5.
+		cars [nowCar].nowLevel = 5;
 		FreashPage ();
 		MasterAudio.PlaySound ("upgrade");
 	}

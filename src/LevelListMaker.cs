@@ -24,12 +24,11 @@ public class LevelListMaker : MonoBehaviour {
 
 	public bool freashPosition=false;
 	void Awake() {
+		// Read before MakeList, so with autoMaker the first layout already uses the offset.
+		positionOffset=copyLevel.GetComponent<RectTransform>().anchoredPosition;
 		if(autoMaker){
 			MakeList(makeNumber);
 		}
-		// Read after MakeList, so with autoMaker the first layout uses a zero offset until
-		// FreashPosition runs again.
-		positionOffset=copyLevel.GetComponent<RectTransform>().anchoredPosition;
 	}
 
 	public int GetPageCountPer(){

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts overlapping colliders named ParkCube; target holds the most recent one and is cleared on
-/// any exit.
+/// Counts overlapping colliders named ParkCube; target holds the most recent one and is cleared
+/// once the last one leaves.
 /// </summary>
 public class ParkTriger : MonoBehaviour
 {
@@ -22,7 +22,7 @@ public class ParkTriger : MonoBehaviour
         if ((other.gameObject).name == "ParkCube")
         {
             hitCount--;
-            target = null;
+            if (hitCount == 0) target = null;
             // Leaving the center trigger counts as one failed park attempt.
             if (name == "center")
             {

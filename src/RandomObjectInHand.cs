@@ -16,7 +16,7 @@ public class RandomObjectInHand : MonoBehaviour {
 		if(Random.Range(0,100)<pesent)
 		{
 			itemIndex=Random.Range(0,inHandObjects.Length);
-			inHandObjects[itemIndex].SetActive(true);
+			if(inHandObjects[itemIndex]!=null) inHandObjects[itemIndex].SetActive(true);
 		}
 		else
 		{

@@ -33,6 +33,7 @@ public class SetIKPosition : MonoBehaviour {
 		this.weight = Mathf.MoveTowards(this.weight, 1f, 2f * Time.deltaTime);
 		this.animator.SetIKPositionWeight(type, this.weight);
 		this.animator.SetIKPosition(type, this.pos);
+		this.animator.SetIKRotationWeight(type, this.weight);
 		this.animator.SetIKRotation(type, this.target.rotation);
 	}
 

@@ -32,6 +32,16 @@ public class GarageTests : GameTest
         Assert.True(Shown("car8(Clone)"));
         Assert.False(Shown("car2(Clone)"));
         Assert.Equal("3000", Txt("CarPrice"));
+        // Vertical paging eases to each page from the content's own rest position.
+        RectTransform pages = null;
+        Engine.Build(() =>
+        {
+            pages = (RectTransform)Host.Obj("Pages").transform;
+            pages.anchoredPosition = new Vector2(0, 50);
+            Host.Add<CarButtonDrag>(Host.Obj("Pager"), d => { d.rectTransfrom = pages; d.moveX = false; d.moveY = true; d.pageDistance = 300; d.nowPage = 1; });
+        });
+        Cmd("wait 3");
+        Assert.Equal(-250, pages.anchoredPosition.y, 0);
 
         Cmd("click CarButton_0");
         Assert.Equal(0, G.nowCar);
@@ -127,7 +137,9 @@ public class GarageTests : GameTest
 
         SDKManager.Instance().adReady = true;
         Cmd("click FullUpgrade");
-        Assert.Equal(3, G.GetNowCar().nowLevel);
+        Assert.Equal(5, G.GetNowCar().nowLevel);
+        G.GetNowCar().nowLevel = 3;
+        G.FreashPage();
         User.money = 1000;
         Cmd("click Upgrade", "wait 0.5", "click Upgrade", "wait 0.5");
         Assert.Equal((5, 600), (G.GetNowCar().nowLevel, User.money));

@@ -44,6 +44,20 @@ public class LevelSelectTests : GameTest
         Assert.Equal(3, pager.nowPage);
         Assert.False(Interactable("Next"));
         Assert.Equal(4, Find("Dots").transform.childCount);
+        var dots = Find("Dots").GetComponent<PagePoint1>();
+        dots.Creat();
+        Cmd("wait 0.1");
+        Assert.Equal(4, dots.points.Count);
+
+        // A list made on its own at Awake lays its copies out from the template's position.
+        Engine.Build(() =>
+        {
+            var grid = Host.Obj("Grid");
+            var icon = Host.Obj("Icon", grid);
+            ((RectTransform)icon.transform).anchoredPosition = new Vector2(50, 20);
+            Host.Add<LevelListMaker>(grid, m => { m.copyLevel = icon; m.pagebg = Host.Obj("Bg", grid); m.autoMaker = true; m.makeNumber = 2; m.tileXDistance = 100; });
+        });
+        Assert.Equal(new Vector2(150, 20), ((RectTransform)Find("Icon_1").transform).anchoredPosition);
 
         Cmd("click Level_2", "wait 0.5");
         Assert.Equal("LevelSelect", Application.loadedLevelName);

@@ -236,5 +236,29 @@ public class LevelTests : LevelTest
         car.nowpaint = paint;
         Cmd("load ingameSchool", "wait 2.5");
         Assert.True(Mission.stars[2]);
+        var need = Object.FindObjectOfType<CarNeedDetect>();
+        need.wheelId = 2;
+        need.GetExData();
+        Assert.Equal(2, need.exData["wheelId"]);
+    }
+
+    // A passenger's walk: the older entry point starts again from the first point, and the way back
+    // to a point behind sums the segments in between.
+    [Fact]
+    public void Passenger_WalkStartsAtTheFirstPointAndMeasuresTheWayBack()
+    {
+        Open();
+        var walker = Object.FindObjectOfType<DancePeople>();
+        var points = new[] { 0, 10, 30, 60 }.Select(z => Host.Point("P" + z, null, new Vector3(0, 0, z))).ToArray();
+        walker.WalkToTarget(points, false);
+        walker.FinishWalk();
+        walker.WalkToTarget(points, false);
+        Assert.Equal(0, walker.nowPoint);
+        walker.transform.position = new Vector3(0, 0, 40);
+        walker.nowPoint = 3;
+        Assert.Equal(-40, walker.GetDistanceOffset(points[0]), 3);
+        walker.transform.position = new Vector3(0, 0, 5);
+        walker.nowPoint = 1;
+        Assert.Equal(-5, walker.GetDistanceOffset(points[0]), 3);
     }
 }

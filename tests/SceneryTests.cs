@@ -71,10 +71,22 @@ public class SceneryTests : LevelTest
             var hand = p.GetComponent<RandomObjectInHand>();
             Assert.Equal(hand.itemIndex < 0 ? 0 : 1, hand.inHandObjects.Count(o => o.activeSelf));
         }
+        var empty = waiting[0].GetComponent<RandomObjectInHand>();
+        empty.inHandObjects = new GameObject[] { null };
+        empty.pesent = 100;
+        empty.ChangeObject();
         var bay = Rule.missionList.OfType<GetOnBusNode>().Single().parkAre;
         Cmd("move Bus 0 0 40", "wait 0.1");
         Assert.Equal(1, bay.center.hitCount);
         Assert.All(bay.Sides, s => Assert.Equal(0, s.hitCount));
+        // A second ParkCube that comes and goes leaves the centre a target while the bus stays.
+        var other = Host.Obj("ParkCube", Bus);
+        Host.Box(other, Vector3.one, true, new Vector3(0, 1.5f, 0));
+        Cmd("wait 0.1");
+        Assert.Equal(2, bay.center.hitCount);
+        other.transform.localPosition = new Vector3(0, 50, 0);
+        Cmd("wait 0.1");
+        Assert.NotNull(bay.center.target);
         NoException();
     }
 

@@ -90,6 +90,7 @@ namespace UnityEngine
 
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ik.TryGetValue(goal, out var v); ik[goal] = (goalPosition, v.weight, v.rotation); }
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { ik.TryGetValue(goal, out var v); ik[goal] = (v.position, value, v.rotation); }
+        public void SetIKRotationWeight(AvatarIKGoal goal, float value) { }
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { ik.TryGetValue(goal, out var v); ik[goal] = (v.position, v.weight, goalRotation); }
         public Vector3 GetIKPosition(AvatarIKGoal goal) => ik.TryGetValue(goal, out var v) ? v.position : Vector3.zero;
         public float GetIKPositionWeight(AvatarIKGoal goal) => ik.TryGetValue(goal, out var v) ? v.weight : 0;
