@@ -131,7 +131,7 @@ public class GetOffBusNode : MissionNode
                         isAnmiDoOnce = false;
                         //set car transform to start Pos ,then run tween start
                         CarTaskAnim();
-                        print("һ��");
+                        print("一次");
                   }
                   // The 2 s delay lets the arrival animation (about 1 s move plus the turn) finish
                   // before the door sequence starts.

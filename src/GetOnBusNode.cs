@@ -180,7 +180,7 @@ public class GetOnBusNode : MissionNode
                     isAnmiDoOnce = false;
                     //set car transform to start Pos ,then run tween start
                     CarTaskAnim();
-                    print("һ��");
+                    print("一次");
                 }
                 // Queued on every frame while the car is in the bay; DoOnce in parkSucceedok keeps
                 // ParkOK to one run.
