@@ -108,9 +108,9 @@ public class Cover : SDKComponent
             }
             if(coinInfoFill != null)
             {
-                coinInfoFill.fillAmount = moneyCount / (float)coinPrice;
+                coinInfoFill.fillAmount = moneyCount / coinPrice;
             }
-            bool haveEnoughMoney = moneyCount >= (float)coinPrice;
+            bool haveEnoughMoney = moneyCount >= coinPrice;
             if (watchAdButton != null && watchAdButton.activeSelf != !haveEnoughMoney)
             {
                 watchAdButton.SetActive(!haveEnoughMoney);

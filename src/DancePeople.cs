@@ -369,13 +369,13 @@ public class DancePeople : MonoBehaviour
     }
 
     public Vector3 GetGroundPosition(Vector3 sourcePosition) {
-        return SetGroundPosition.GetGroundPosition(sourcePosition, groundDetectOffset, (int)groundLayer);
+        return SetGroundPosition.GetGroundPosition(sourcePosition, groundDetectOffset, groundLayer);
     }
 
     public void HandUp() {
         danceAnimator.CrossFade("HandUp", 0.1f);
         if (helloAudio != null && helloAudio.Length > 0) {
-            var temp = helloAudio[Random.Range(0, helloAudio.Length)] as string;
+            var temp = helloAudio[Random.Range(0, helloAudio.Length)];
             MasterAudio.PlaySound(temp);
         }
     }

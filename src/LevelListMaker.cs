@@ -50,7 +50,7 @@ public class LevelListMaker : MonoBehaviour {
 		int level=0;
 		int pageCount=0;
 		for (int i = 0; i < 1000000; i++) {
-			GameObject temp= GameObject.Instantiate(copyLevel) as GameObject;
+			GameObject temp= GameObject.Instantiate(copyLevel);
 			temp.transform.SetParent(copyLevel.transform.parent);
 			temp.transform.localScale=copyLevel.transform.localScale;
 			temp.name=copyLevel.name+"_"+level;
@@ -68,7 +68,7 @@ public class LevelListMaker : MonoBehaviour {
 			// Adds a background when (i+1)/(tileX*tileY) equals pageCount; with 10 per page that
 			// is at i 0, 9, 19, which gives one background per page.
 			if(pagebg!=null&&(i+1)/(tileX*tileY)==pageCount){
-				GameObject temp1= GameObject.Instantiate(pagebg) as GameObject;
+				GameObject temp1= GameObject.Instantiate(pagebg);
 				temp1.transform.parent=pagebg.transform.parent;
 				temp1.transform.localScale=pagebg.transform.localScale;
 				temp1.name=pagebg.name+"_"+pageCount;

@@ -50,7 +50,7 @@ public class LevelSelect : GameWindowInterface
                 }
             }
             //get page count
-            int pageCount = Mathf.CeilToInt((float)levelKeys.Count / (float)maker.GetPageCountPer());
+            int pageCount = Mathf.CeilToInt((float)levelKeys.Count / maker.GetPageCountPer());
 
             pageSelect.maxPage = pageCount;
             // This first value is overwritten by the mode-specific level just below.

@@ -37,7 +37,7 @@ public class ParkArea : MissionNode
     public void SendParkOK() {
         SetDirectionTipState(false);
 
-        base.gameObject.SendMessage("ParkOK", center.target.gameObject, SendMessageOptions.DontRequireReceiver);
+        gameObject.SendMessage("ParkOK", center.target.gameObject, SendMessageOptions.DontRequireReceiver);
         
     }
 	

@@ -11,7 +11,7 @@ public class ParkTriger : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
 
-        if ((other.gameObject).name == "ParkCube")
+        if (other.gameObject.name == "ParkCube")
         {
             hitCount++;
             target = other.transform;
@@ -19,7 +19,7 @@ public class ParkTriger : MonoBehaviour
     }
     void OnTriggerExit(Collider other)
     {
-        if ((other.gameObject).name == "ParkCube")
+        if (other.gameObject.name == "ParkCube")
         {
             hitCount--;
             if (hitCount == 0) target = null;

@@ -49,7 +49,7 @@ internal class SetGroundPosition : MonoBehaviour {
     }
     public Vector3 GetGroundPosition(Vector3 sourcePosition)
     {
-        return GetGroundPosition(sourcePosition, groundDetectOffset, (int)groundLayer);
+        return GetGroundPosition(sourcePosition, groundDetectOffset, groundLayer);
     }
 
     /// <summary>

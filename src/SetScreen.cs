@@ -106,7 +106,7 @@ public class SetScreen : MonoBehaviour
         // Forces a 5:3 windowed size from the current height, then drops to the design size only
         // if the resulting width is larger.
         float ratio = Screen.height * 5.0f / 3.0f;
-        Screen.SetResolution((int)ratio, (int)Screen.height, false);
+        Screen.SetResolution((int)ratio, Screen.height, false);
         if (Screen.width > designedWidth)
         {
             Screen.SetResolution(designedWidth, designedHight, true);
