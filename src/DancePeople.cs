@@ -182,8 +182,7 @@ public class DancePeople : MonoBehaviour
         // point and dropped onto whatever the downward ray hits.
         walkingState = getInFlag ? WalkingState.GetOn : WalkingState.GetOff;
         if (walkingState == WalkingState.GetOff) {
-            var ran = 40;
-            if (Random.Range(0, 100) < ran) {
+            if (Random.Range(0, 100) < 40) {
             }
         }
 
@@ -249,8 +248,7 @@ public class DancePeople : MonoBehaviour
     public void PlayByeAudio() {
         if (Random.Range(0f, 1f) < playAudioRate) {
             if (byeAudio != null && byeAudio.Length > 0) {
-                var temp = byeAudio[Random.Range(0, byeAudio.Length)];
-                MasterAudio.PlaySound(temp);
+                MasterAudio.PlaySound(byeAudio[Random.Range(0, byeAudio.Length)]);
             }
         }
     }
@@ -258,8 +256,7 @@ public class DancePeople : MonoBehaviour
     public void PlayHelloWithRandom() {
         if (Random.Range(0f, 1f) < playAudioRate) {
             if (helloAudio != null && helloAudio.Length > 0) {
-                var temp = helloAudio[Random.Range(0, helloAudio.Length)];
-                MasterAudio.PlaySound(temp);
+                MasterAudio.PlaySound(helloAudio[Random.Range(0, helloAudio.Length)]);
             }
         }
     }
@@ -375,8 +372,7 @@ public class DancePeople : MonoBehaviour
     public void HandUp() {
         danceAnimator.CrossFade("HandUp", 0.1f);
         if (helloAudio != null && helloAudio.Length > 0) {
-            var temp = helloAudio[Random.Range(0, helloAudio.Length)];
-            MasterAudio.PlaySound(temp);
+            MasterAudio.PlaySound(helloAudio[Random.Range(0, helloAudio.Length)]);
         }
     }
 
@@ -454,7 +450,6 @@ public class DancePeople : MonoBehaviour
     /// <param name="points"> 行走点 </param>
     /// <param name="startPosition"> 起始点 </param>
     public float CaculateWalkTime(Transform[] points, Transform startPosition) {
-        float walkTime = 0;
         float distance = 0;
         Vector3 tempVector = Vector3.zero;
         for (int i = 0; i < points.Length; i++) {
@@ -471,8 +466,7 @@ public class DancePeople : MonoBehaviour
             distance += tempVector.magnitude;
         }
 
-        walkTime = distance / walkForwardSpeed;
-        return walkTime;
+        return distance / walkForwardSpeed;
     }
 
     /// <summary>

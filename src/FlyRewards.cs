@@ -70,8 +70,7 @@ public class FlyRewards : MonoBehaviour
         float index = UnityEngine.Random.Range(0f, 1f);
         for (int i = 0; i < actionRateList.Count; i++)
         {
-            Vector3 v = actionRateList[i];
-            if (v.x <= index)
+            if (actionRateList[i].x <= index)
             {
                 if(index < actionRateList[i].y || actionRateList[i].y == 1)
                 {
@@ -116,8 +115,7 @@ public class FlyRewards : MonoBehaviour
     #region PlayRewardAnim
     public static void PlayRewardAnim(int count, Text rewardValueText, GetRewardAnim anim, System.Action rewardValueAction)
     {
-        string info = "+" + count;
-        PlayRewardAnim(info, rewardValueText, anim, rewardValueAction);
+        PlayRewardAnim("+" + count, rewardValueText, anim, rewardValueAction);
     }
 
     /// <summary>

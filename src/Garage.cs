@@ -178,19 +178,19 @@ public class Garage : SDKComponent
 		// The tip is shown only when no widget is stacked. The PlayerPrefs counter counts how many
 		// times it has been shown.
 		if (milaTor.Widget.WidgetManager.Instance.nowStackSize == 0) {
-			GameObject sample = Instantiate(Resources.Load("Garege_CarTip1")) as GameObject;
+			Instantiate(Resources.Load("Garege_CarTip1"));
 			PlayerPrefs.SetInt("GuardTip", PlayerPrefs.GetInt("GuardTip", 0) + 1);
 		}
 	}
 
 	[ContextMenu("Garege_CarTip2")]
 	public void ShowGarege_CarTip2(){
-		GameObject sample = Instantiate(Resources.Load("Garege_CarTip2")) as GameObject;
+		Instantiate(Resources.Load("Garege_CarTip2"));
 	}
 
 	[ContextMenu("Garege_CarTip3")]
 	public void ShowGarege_CarTip3(){
-		GameObject sample = Instantiate(Resources.Load("Garege_CarTip3")) as GameObject;
+		Instantiate(Resources.Load("Garege_CarTip3"));
 	}
 
 	[ContextMenu("Garege_PaintTip1")]
@@ -198,24 +198,24 @@ public class Garage : SDKComponent
 		// The tip is shown only when no widget is stacked. The PlayerPrefs counter counts how many
 		// times it has been shown.
 		if (milaTor.Widget.WidgetManager.Instance.nowStackSize == 0) {
-			GameObject sample = Instantiate(Resources.Load("Garege_PaintTip1")) as GameObject;
+			Instantiate(Resources.Load("Garege_PaintTip1"));
 			PlayerPrefs.SetInt("GuardPaintTip", PlayerPrefs.GetInt("GuardPaintTip", 0) + 1);
 		}
 	}
 
 	[ContextMenu("Garege_PaintTip2")]
 	public void ShowGarege_PaintTip2(){
-		GameObject sample = Instantiate(Resources.Load("Garege_PaintTip2")) as GameObject;
+		Instantiate(Resources.Load("Garege_PaintTip2"));
 	}
 
 	[ContextMenu("Garege_PaintTip3")]
 	public void ShowGarege_PaintTip3(){
-		GameObject sample = Instantiate(Resources.Load("Garege_PaintTip3")) as GameObject;
+		Instantiate(Resources.Load("Garege_PaintTip3"));
 	}
 
 	[ContextMenu("Garege_PaintTip4")]
 	public void ShowGarege_PaintTip4(){
-		GameObject sample = Instantiate(Resources.Load("Garege_PaintTip4")) as GameObject;
+		Instantiate(Resources.Load("Garege_PaintTip4"));
 	}
 
 	[ContextMenu("ShowGarageTip1")]
@@ -223,7 +223,7 @@ public class Garage : SDKComponent
 		// The tip is shown only when no widget is stacked. The PlayerPrefs counter counts how many
 		// times it has been shown.
 		if (milaTor.Widget.WidgetManager.Instance.nowStackSize == 0) {
-			GameObject sample = Instantiate(Resources.Load("Garege_Tip1")) as GameObject;
+			Instantiate(Resources.Load("Garege_Tip1"));
 			PlayerPrefs.SetInt("ShowGarageTip1", PlayerPrefs.GetInt("ShowGarageTip1", 0) + 1);
 		}
 	}

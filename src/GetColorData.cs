@@ -8,11 +8,10 @@ public class GetColorData : MonoBehaviour
     [ContextMenu("获取颜色")]
     public void GetColor()
     {
-        Color _color = nowColor;
         colordata = string.Empty;
-        colordata = (int)(_color.r * 255) + ",";
-        colordata += (int)(_color.g * 255) + ",";
-        colordata += (int)(_color.b * 255) + ",";
+        colordata = (int)(nowColor.r * 255) + ",";
+        colordata += (int)(nowColor.g * 255) + ",";
+        colordata += (int)(nowColor.b * 255) + ",";
         colordata += 255;
     }
 }

@@ -36,8 +36,7 @@ public class LevelSelect : GameWindowInterface
         if (ModeInfo.GetSington().IsInSchoolBusMode() == isSchoolModePanel)
         {
             List<string> levelKeys = new List<string>();
-            List<string> keys = new List<string>();
-            keys = Main.Sington().GetKeysBySchema(tableName);
+            List<string> keys = Main.Sington().GetKeysBySchema(tableName);
             GDELevelDataData levelData;
             foreach (string key in keys)
             {

@@ -57,13 +57,11 @@ public class ModeInfo : MonoBehaviour {
 	public Vector3 oldCarPosition()
 	{
 		// Keys that were never written read as 0, so before any save this returns Vector3.zero.
-		Vector3 oldPos= new Vector3(PlayerPrefs.GetFloat(carPosition_X),PlayerPrefs.GetFloat(carPosition_Y),PlayerPrefs.GetFloat(carPosition_Z));
-		return oldPos;
+		return new Vector3(PlayerPrefs.GetFloat(carPosition_X),PlayerPrefs.GetFloat(carPosition_Y),PlayerPrefs.GetFloat(carPosition_Z));
 	}
 	public Vector3 oldCarAngle()
 	{
-		Vector3 oldAngle= new Vector3(PlayerPrefs.GetFloat(carAngle_X),PlayerPrefs.GetFloat(carAngle_Y),PlayerPrefs.GetFloat(carAngle_Z));
-		return oldAngle;
+		return new Vector3(PlayerPrefs.GetFloat(carAngle_X),PlayerPrefs.GetFloat(carAngle_Y),PlayerPrefs.GetFloat(carAngle_Z));
 	}
 
 
