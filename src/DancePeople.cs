@@ -205,9 +205,9 @@ public class DancePeople : MonoBehaviour
     private bool preInBusState;
 
     public void WalkToTarget(Transform[] points, WalkingState targetWalk, float targetDelayTime = 0, int skipPointCount = -1) {
-        List<Transform> temp = new List<Transform>();
-        temp.AddRange(points);
-        WalkToTarget(temp, targetWalk, targetDelayTime, skipPointCount);
+        List<Transform> pointList = new List<Transform>();
+        pointList.AddRange(points);
+        WalkToTarget(pointList, targetWalk, targetDelayTime, skipPointCount);
     }
 
     /// <summary>

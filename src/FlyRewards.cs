@@ -67,12 +67,12 @@ public class FlyRewards : MonoBehaviour
     {
         // Random.Range with float arguments can return exactly 1, which the range ending at 1
         // takes.
-        float index = UnityEngine.Random.Range(0f, 1f);
+        float roll = UnityEngine.Random.Range(0f, 1f);
         for (int i = 0; i < actionRateList.Count; i++)
         {
-            if (actionRateList[i].x <= index)
+            if (actionRateList[i].x <= roll)
             {
-                if(index < actionRateList[i].y || actionRateList[i].y == 1)
+                if(roll < actionRateList[i].y || actionRateList[i].y == 1)
                 {
                     return i;
                 }

@@ -50,11 +50,11 @@ public class LevelListMaker : MonoBehaviour {
 		int level=0;
 		int pageCount=0;
 		for (int i = 0; i < 1000000; i++) {
-			GameObject temp= GameObject.Instantiate(copyLevel);
-			temp.transform.SetParent(copyLevel.transform.parent);
-			temp.transform.localScale=copyLevel.transform.localScale;
-			temp.name=copyLevel.name+"_"+level;
-			list.Add(temp);
+			GameObject item= GameObject.Instantiate(copyLevel);
+			item.transform.SetParent(copyLevel.transform.parent);
+			item.transform.localScale=copyLevel.transform.localScale;
+			item.name=copyLevel.name+"_"+level;
+			list.Add(item);
 			level++;
 			// Exits here once number clones exist, so the 1000000 bound is never reached in
 			// practice.
@@ -68,18 +68,18 @@ public class LevelListMaker : MonoBehaviour {
 			// Adds a background when (i+1)/(tileX*tileY) equals pageCount; with 10 per page that
 			// is at i 0, 9, 19, which gives one background per page.
 			if(pagebg!=null&&(i+1)/(tileX*tileY)==pageCount){
-				GameObject temp1= GameObject.Instantiate(pagebg);
-				temp1.transform.parent=pagebg.transform.parent;
-				temp1.transform.localScale=pagebg.transform.localScale;
-				temp1.name=pagebg.name+"_"+pageCount;
+				GameObject pageBackground= GameObject.Instantiate(pagebg);
+				pageBackground.transform.parent=pagebg.transform.parent;
+				pageBackground.transform.localScale=pagebg.transform.localScale;
+				pageBackground.name=pagebg.name+"_"+pageCount;
 				if(useYDir){
-					temp1.GetComponent<RectTransform>().anchoredPosition=new Vector2(0,pageCount*pageDistance);
+					pageBackground.GetComponent<RectTransform>().anchoredPosition=new Vector2(0,pageCount*pageDistance);
 				}else{
-					temp1.GetComponent<RectTransform>().anchoredPosition=new Vector2(pageCount*pageDistance,0);
+					pageBackground.GetComponent<RectTransform>().anchoredPosition=new Vector2(pageCount*pageDistance,0);
 				}
 				
 				// Moved to sibling index 0 so page backgrounds draw behind the level buttons.
-				temp1.GetComponent<RectTransform>().SetSiblingIndex(0);
+				pageBackground.GetComponent<RectTransform>().SetSiblingIndex(0);
 
 				pageCount++;
 			}
