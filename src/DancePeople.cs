@@ -154,7 +154,7 @@ public class DancePeople : MonoBehaviour
     /// 播放行走动画
     /// </summary>
     public void PlayWalk() {
-        danceAnimator.CrossFade("IdleWalk", 0.1f);
+        danceAnimator.CrossFade(idleWalkStateName, 0.1f);
     }
 
     /// <summary>
@@ -289,14 +289,14 @@ public class DancePeople : MonoBehaviour
         } else if (walkingState == WalkingState.GetOn || walkingState == WalkingState.GetOff) {
             if (delayTime <= 0) {
                 // Points forward at the target only to read the wanted yaw, then restores the
-                // rotation so the turn is limited to 300°/s and pitch is ignored.
+                // rotation so the turn is limited to walkRotationSpeed°/s and pitch is ignored.
                 var currentRotation = transform.rotation;
                 transform.forward = walkPoints[nowPoint].position - transform.position;
 
                 var targetRotation = new Vector3(0, transform.eulerAngles.y, 0);
 
                 transform.rotation = currentRotation;
-                transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetRotation), 300f * Time.deltaTime);
+                transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(targetRotation), walkRotationSpeed * Time.deltaTime);
                 transform.Translate(0, 0, walkForwardSpeed * SpeedScale * Time.deltaTime);
 
                 currentDistanceVector = transform.position - walkPoints[nowPoint].position;
