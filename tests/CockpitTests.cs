@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 22: the bus cockpit (CarMachineCtrl with the TruckUi buttons), control schemes, TLJHear, SetIKPosition.
+// The bus cockpit (CarMachineCtrl with the TruckUi buttons), control schemes, TLJHear, SetIKPosition.
 public class CockpitTests : LevelTest
 {
     static CarMachineCtrl Cockpit => Bus.GetComponent<CarMachineCtrl>();

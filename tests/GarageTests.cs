@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9-17 in the Garage scene, and job 25's context menus on the garage objects.
+// The Garage scene, and the context menus on the garage objects.
 public class GarageTests : GameTest
 {
     static Garage G => Garage.single;

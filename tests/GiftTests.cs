@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 23: the flying gift (FlyRewardControl, FlyFollowSpline, DialogPanel_FlyReward, the ad button,
+// The flying gift (FlyRewardControl, FlyFollowSpline, DialogPanel_FlyReward, the ad button,
 // FlyRewards and FlyRewardsDemo with their GetRewardAnim popups).
 public class GiftTests : LevelTest
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 18: the level select window (scene LevelSelect, opened from Help; the garage's panel is in GarageTests).
+// The level select window (scene LevelSelect, opened from Help; the garage's panel is in GarageTests).
 public class LevelSelectTests : GameTest
 {
     static LevelIcon Icon(string name) => Find(name).GetComponent<LevelIcon>();

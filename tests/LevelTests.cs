@@ -18,7 +18,7 @@ public abstract class LevelTest : GameTest
     protected static void Open(string scene = "ingameSchool") => Cmd("load " + scene, "wait 5", "tap");
 }
 
-// Jobs 19-21: a level's steps to the win panel, the side goals and the HUD.
+// A level's steps to the win panel, the side goals and the HUD.
 public class LevelTests : LevelTest
 {
     [Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1-8 and 26: the menu scenes (Loading, Cover, Help), modes, back key, music, mode data and Main's data calls.
+// The menu scenes (Loading, Cover, Help), modes, back key, music, mode data and Main's data calls.
 public class MenuTests : GameTest
 {
     static string Scene => Application.loadedLevelName;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Rendering;
 using Xunit;
 
-// Job 24: the level's scenery scripts; job 25: the context menus on level objects, run as the editor does.
+// The level's scenery scripts, and the context menus on level objects, run as the editor does.
 public class SceneryTests : LevelTest
 {
     static Color ColorOf(string name) => Find(name).GetComponent<Renderer>().material.color;
