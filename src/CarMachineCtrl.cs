@@ -304,7 +304,7 @@ public class CarMachineCtrl : MonoBehaviour
         ui.rpmArrow.localEulerAngles = new Vector3(0, 0, 180 - GetComponent<RCCCarControllerV2>().engineRPM * -0.02f);
         ui.speedArrow.localEulerAngles = new Vector3(0, 0, GetComponent<RCCCarControllerV2>().speed * 1.5f * -1.375f);
 
-        insideRpmArrow.localEulerAngles = new Vector3(0, 0, GetComponent<RCCCarControllerV2>().engineRPM * -0.02775f); ;
+        insideRpmArrow.localEulerAngles = new Vector3(0, 0, GetComponent<RCCCarControllerV2>().engineRPM * -0.02775f);
         insideSpeedArrow.localEulerAngles = new Vector3(0, 0, GetComponent<RCCCarControllerV2>().speed * 1.5f * -1.17857f);
         ui.speedText.text = ((int)(GetComponent<RCCCarControllerV2>().speed * 1.5f)) + string.Empty;
         speedText.text = ((int)(GetComponent<RCCCarControllerV2>().speed * 1.5f)) + "km/h";
